@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using DG.Tweening;
-using UnityEngine.UI;
 public class SceneOne1 : MonoBehaviour
 {
 		public GameObject[] M_Objts;
