@@ -57,6 +57,8 @@ public class Drag : MonoBehaviour {
 							// Removing this Drag stops later drag callbacks, so the drop runs only
 							// once.
 							Destroy (GameObject.Find ("PikerBack").GetComponent <Drag> ());
+							// OnMouseUp no longer reaches the removed Drag, so the cursor is shown here.
+							Cursor.visible = true;
 							iTween.MoveTo (GameObject.Find ("PikerBack"), iTween.Hash ("x", 5.932316f, "y", 2.306412f, "time", 0.5f, "delay", 0.6f, "islocal", true, "easetype", iTween.EaseType.easeOutBounce));
 							GameObject.Find ("Scene_2").GetComponent<SceneTwo> ().BakingFunc ();
 						}
@@ -76,6 +78,7 @@ public class Drag : MonoBehaviour {
 						if (gameObject.transform.position.y < 2.73f) 
 						{
 							Destroy (GameObject.Find ("PikerBack2").GetComponent<Drag> ());
+							Cursor.visible = true;
 							iTween.MoveTo (GameObject.Find ("PikerBack2"), iTween.Hash ("x", 2.088258f, "y", 2.310987f, "time", 0.2f, "islocal", true, "easetype", iTween.EaseType.easeOutBounce));
 							GameObject.Find ("Scene_2").GetComponent<SceneTwo> ().PattyBaked ();
 							// Scale and rotation snap back to rest in 0.01 s.

@@ -29,4 +29,9 @@ public class EatScript2 : MonoBehaviour {
 		if (ActionDownEvent != null)
 			ActionDownEvent ();
 	}
+
+	private void OnMouseUp ()
+	{
+		Cursor.visible = true;
+	}
 }

@@ -38,8 +38,8 @@ public class SceneOne : MonoBehaviour
 				GameObject.Find ("BoatSound").GetComponent<AudioSource> ().Stop ();
 				GameObject.Find ("Counter_containr").transform.DOScale (new Vector3 (1.0f, 1.0f, 0.0f), 4f).SetEase (Ease.OutQuint);
 				yield return new WaitForSeconds (4f);
-				// This DOMove starts while the infinite bobbing tween still runs on the same
-				// transform.
+				// The bobbing tween is killed first, so it does not offset this move.
+				GameObject.Find ("Ship").transform.DOKill ();
 				GameObject.Find ("Ship").transform.DOMove (new Vector3 (2.791924f, 0.05982626f, 0.0f), 5).SetEase (Ease.Linear);
 				yield return new WaitForSeconds (5.2f);
 				iTween.MoveTo (GameObject.Find ("Hanger"), iTween.Hash ("x", 0.02f, "y", -3.74f, "time", 5.0f, "islocal", true, "easetype", iTween.EaseType.linear));	

@@ -122,15 +122,15 @@ public class SceneThree : MonoBehaviour
 	{
 		basePanel.SetActive(true);
 		panelObj.SetActive(false);
-		if(GameObject.Find("BaseBurgerObj").transform.localPosition.y == -219.5004f)
+		if(GameObject.Find("BaseBurgerObj").transform.localPosition.y < 0f)
 		{
 		
-			iTween.MoveTo(GameObject.Find("BaseBurgerObj"),iTween.Hash("x",0f,"y",-219.5004f,"time",0.2f,"islocal",true,"easetype",iTween.EaseType.linear));
+			iTween.MoveTo(GameObject.Find("BaseBurgerObj"),iTween.Hash("x",0f,"y",219.5004f,"time",0.2f,"islocal",true,"easetype",iTween.EaseType.linear));
 		}
 		else
 		{
 	
-			iTween.MoveTo(GameObject.Find("BaseBurgerObj"),iTween.Hash("x",0f,"y",219.5004f,"time",0.2f,"islocal",true,"easetype",iTween.EaseType.linear));
+			iTween.MoveTo(GameObject.Find("BaseBurgerObj"),iTween.Hash("x",0f,"y",-219.5004f,"time",0.2f,"islocal",true,"easetype",iTween.EaseType.linear));
 		}
 
 	}
@@ -185,11 +185,11 @@ public class SceneThree : MonoBehaviour
 		Vector3 curPosition = Camera.main.ScreenToWorldPoint (curScreenPoint + offset);
 
 		GameObject obj;
-		if (GameObject.Find ("BurgerBase").transform.childCount == 1)
+		if (GameObject.Find ("BurgerBase").transform.childCount >= 1)
 		{
 			// The old bun is destroyed 0.25 s later, so it is still visible while the new one
-			// starts its jump. The check relies on BurgerBase holding at most one bun at a time.
-			Destroy (GameObject.Find ("BurgerBase").transform.GetChild (0).gameObject,0.25f);
+			// starts its jump. The last child is the newest bun; earlier ones are already going.
+			Destroy (GameObject.Find ("BurgerBase").transform.GetChild (GameObject.Find ("BurgerBase").transform.childCount - 1).gameObject,0.25f);
 			// Ids are 1-based, so bun 1 is burgerArray[0]. An id of 0 or above the array length
 			// throws here.
 			obj = Instantiate(burgerArray[GameManager.Instance.burgr_num-1])as GameObject;

@@ -74,9 +74,12 @@ namespace DG.Tweening
 					running.Remove (tween);
 		}
 
+		/// <summary>
+		/// Ends the target's tweens of one kind, or all of them where kind is null.
+		/// </summary>
 		internal static void Stop (Transform target, string kind)
 		{
-			running.RemoveAll (t => t.target == target && string.Equals (t.kind, kind, StringComparison.OrdinalIgnoreCase));
+			running.RemoveAll (t => t.target == target && (kind == null || string.Equals (t.kind, kind, StringComparison.OrdinalIgnoreCase)));
 		}
 
 		/// <summary>
@@ -184,6 +187,14 @@ namespace DG.Tweening
 			Tweener tween = new Tweener (t, "DOBlendableMoveBy", () => t.position, v => t.position = v, (s, e) => Vector3.LerpUnclamped (s, byValue, e), duration);
 			tween.blend = true;
 			return tween;
+		}
+
+		/// <summary>
+		/// Ends every tween of the target where it stands.
+		/// </summary>
+		public static void DOKill (this Component target)
+		{
+			Tweener.Stop (target.transform, null);
 		}
 
 		public static Tweener DOShakeScale (this Transform t, float duration, float strength, int vibrato, float randomness)
