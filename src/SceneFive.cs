@@ -107,7 +107,7 @@ public class SceneFive : MonoBehaviour {
 		{
 			// While drinking, the mask drops 0.005 local units per frame and stops at y <=
 			// 0.1250002. The rate depends on frame rate: at 60 fps it is 0.3 units per second.
-			GameObject.Find("DrinkMask").transform.localPosition = (Vector2)new Vector2(0.04533434f, GameObject.Find("DrinkMask").transform.localPosition.y -0.005f);
+			GameObject.Find("DrinkMask").transform.localPosition = new Vector2(0.04533434f, GameObject.Find("DrinkMask").transform.localPosition.y -0.005f);
 			if(GameObject.Find("DrinkMask").transform.localPosition.y <= 0.1250002f)
 			{
 				GameManager.Instance.drinkbol = false;

@@ -365,7 +365,7 @@ public class SceneFour : MonoBehaviour {
 		if(GameManager.Instance.glasbol  &&  GameManager.Instance.friesbol && !GameManager.Instance.bolcheck)
 		{
 			
-			GameObject.Find("NextBtn").transform.position= (Vector2)new Vector2(2.396067f,  0.8908441f);
+			GameObject.Find("NextBtn").transform.position= new Vector2(2.396067f,  0.8908441f);
 			GameManager.Instance.bolcheck=true;
 		}
 	}

@@ -116,7 +116,7 @@ public class SceneTwo : MonoBehaviour {
 		if (GameManager.Instance.barcheck) {
 			// The bar moves 0.01 per frame, so its speed depends on frame rate. From -2.21 to 2.25
 			// is 4.46 units, about 446 frames or 7.4 s at 60 fps.
-			GameObject.Find ("bar_Paty").transform.localPosition = new Vector2 (GameObject.Find ("bar_Paty").transform.localPosition.x + (float)0.01 , 0.14f);
+			GameObject.Find ("bar_Paty").transform.localPosition = new Vector2 (GameObject.Find ("bar_Paty").transform.localPosition.x + 0.01f , 0.14f);
 			// At 2.25 the patty becomes clickable and shows patty-2. Clearing barcheck ends this
 			// branch.
 			if (GameObject.Find ("bar_Paty").transform.localPosition.x >= 2.25f) {
@@ -129,7 +129,7 @@ public class SceneTwo : MonoBehaviour {
 			}
 		}
 		if (GameManager.Instance.brvalue1) {
-			GameObject.Find ("bar_Paty").transform.localPosition = new Vector2 (GameObject.Find ("bar_Paty").transform.localPosition.x + (float)0.01, 0.14f);
+			GameObject.Find ("bar_Paty").transform.localPosition = new Vector2 (GameObject.Find ("bar_Paty").transform.localPosition.x + 0.01f, 0.14f);
 			// Once the second fill is done, PikerBack2 slides in so the patty can be carried to
 			// the plate.
 			if (GameObject.Find ("bar_Paty").transform.localPosition.x >= 2.25f) {
