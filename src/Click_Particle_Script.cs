@@ -1,8 +1,6 @@
 using UnityEngine;
 
 public class Click_Particle_Script : MonoBehaviour {
-	private float mousex;
-	private float mousey;
 	private Vector2 mouseposition;
 	// Use this for initialization
 	void Start () {
@@ -13,14 +11,10 @@ public class Click_Particle_Script : MonoBehaviour {
 	
 	void Update () {
 		if(Input.GetMouseButtonDown(0)){
-			mouseposition = Input.mousePosition;
-			mousex = Input.mousePosition.x;
-			mousey = Input.mousePosition.y;
-			
 			// The screen point goes in with z 0, and only the x and y of the world result are
 			// used.
-			mouseposition = Camera.main.ScreenToWorldPoint (new Vector2 (mousex, mousey));
-			GameObject.Find("EatParticls").transform.localPosition = new Vector2(mouseposition.x, mouseposition.y);
+			mouseposition = Camera.main.ScreenToWorldPoint (new Vector2 (Input.mousePosition.x, Input.mousePosition.y));
+			GameObject.Find("EatParticls").transform.localPosition = mouseposition;
 			GameObject.Find("EatParticls").GetComponent<ParticleSystem>().Play();
 		}
 	}

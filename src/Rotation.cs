@@ -8,8 +8,7 @@ public class Rotation : MonoBehaviour {
 	void Start () {
 		// Rotate is relative. With the default -15 this first turns the object by +15, so the
 		// ping-pong swings across the whole range.
-		float reverseValue = rotationvalue*-1;
-		gameObject.transform.Rotate(new Vector3(0,0,reverseValue));
+		gameObject.transform.Rotate(new Vector3(0,0,-rotationvalue));
 		
 		iTween.RotateTo (gameObject, iTween.Hash ("z", rotationvalue, "time", time, "looptype", "pingpong", "easetype", iTween.EaseType.linear));
 	}

@@ -116,8 +116,6 @@ public class SceneFour : MonoBehaviour {
 		public void Creat_Glass_Call()
 		{
 			
-			float x=UnityEngine.Random.Range(-1.67f,1.4f);
-			float y=UnityEngine.Random.Range(-2.56f,-.52f);
 			
 			curScreenPoint = new Vector3(Input.mousePosition.x,Input.mousePosition.y, screenPoint.z);
 			GameObject glasobj;
@@ -181,8 +179,6 @@ public class SceneFour : MonoBehaviour {
 		public void Creat_Fries_Call()
 		{
 			
-			float x=UnityEngine.Random.Range(-1.67f,1.4f);
-			float y=UnityEngine.Random.Range(-2.56f,-.52f);
 			
 			curScreenPoint = new Vector3(Input.mousePosition.x,Input.mousePosition.y, screenPoint.z);
 			GameObject friesObj;

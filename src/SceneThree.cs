@@ -172,8 +172,6 @@ public class SceneThree : MonoBehaviour
 	//Called to Place Burger Base in Front of the Player
 	public void Creat_Burger_Call()
 	{
-		float x=Random.Range(-1.67f, 1.4f);
-		float y=Random.Range(-2.56f, -0.52f);
 
 		// The sprite collection needs a "burger-top-<id>" entry for every bun id, so the lid
 		// matches the chosen bun.
@@ -256,8 +254,6 @@ public class SceneThree : MonoBehaviour
 		// position in the stack. For example, the third topping runs with a count of 3.
 		GameManager.Instance.topng_indexCount=GameManager.Instance.topng_indexCount+1;
 
-		float x=Random.Range(-1.67f, 1.4f);
-		float y=Random.Range(-2.56f, -0.52f);
 
 		curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 		Vector3 curPosition = Camera.main.ScreenToWorldPoint (curScreenPoint + offset);
@@ -396,8 +392,6 @@ public class SceneThree : MonoBehaviour
 	{
 		GameManager.Instance.topng_indexCount = GameManager.Instance.topng_indexCount+1;
 
-		float x=Random.Range(-1.25f, 0.54f);
-		float y=Random.Range(-1.8f, -0.77f);
 
 		print ("Obj Index : " + GameManager.Instance.saladObj);
 
@@ -531,8 +525,6 @@ public class SceneThree : MonoBehaviour
 	{
 		GameManager.Instance.topng_indexCount=GameManager.Instance.topng_indexCount+1;
 
-		float x=Random.Range(-1.67f, 1.4f);
-		float y=Random.Range(-2.56f, -0.52f);
 		print ("Obj Index : " + GameManager.Instance.S_Objct);
 
 		curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
