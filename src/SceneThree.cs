@@ -257,27 +257,27 @@ public class SceneThree : MonoBehaviour
 
 		curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 		Vector3 curPosition = Camera.main.ScreenToWorldPoint (curScreenPoint + offset);
-		GameObject instant_1;
+		GameObject topping;
 		if (GameObject.Find ("ToppingCollect").transform.childCount >= 1)
 		{
-			instant_1=Instantiate(Meat_Objts[GameManager.Instance.meatObjct-1])as GameObject;
-			instant_1.transform.parent=GameObject.Find ("ToppingCollect").transform;
-			instant_1.transform.position=new Vector3(curPosition.x,curPosition.y,0);
+			topping=Instantiate(Meat_Objts[GameManager.Instance.meatObjct-1])as GameObject;
+			topping.transform.parent=GameObject.Find ("ToppingCollect").transform;
+			topping.transform.position=new Vector3(curPosition.x,curPosition.y,0);
 			// With n-1 earlier toppings, the new item is already the last child at index n-1.
 			// Index n is one past that, so the item stays last, and GetChild(n-1) in the branches
 			// below is this topping.
-			instant_1.transform.SetSiblingIndex(GameManager.Instance.topng_indexCount);
+			topping.transform.SetSiblingIndex(GameManager.Instance.topng_indexCount);
 			print ("topng_indexCount : " + GameManager.Instance.topng_indexCount);
 		}
 		else 
 		{
-				instant_1=Instantiate(Meat_Objts[GameManager.Instance.meatObjct-1])as GameObject;
-				instant_1.transform.parent=GameObject.Find("ToppingCollect").transform;
-				instant_1.transform.position=new Vector3(curPosition.x,curPosition.y,0);
-				instant_1.transform.SetSiblingIndex(GameManager.Instance.topng_indexCount);
+				topping=Instantiate(Meat_Objts[GameManager.Instance.meatObjct-1])as GameObject;
+				topping.transform.parent=GameObject.Find("ToppingCollect").transform;
+				topping.transform.position=new Vector3(curPosition.x,curPosition.y,0);
+				topping.transform.SetSiblingIndex(GameManager.Instance.topng_indexCount);
 				print ("topng_indexCount : " + GameManager.Instance.topng_indexCount);
 		}
-		iTween.ScaleTo(instant_1,iTween.Hash("x",1f,"y",1f,"time",1f,"islocal",true,"easetype",iTween.EaseType.linear));
+		iTween.ScaleTo(topping,iTween.Hash("x",1f,"y",1f,"time",1f,"islocal",true,"easetype",iTween.EaseType.linear));
 
 		// The n-th topping jumps to a fixed slot for position n and gets sortingOrder 10+n, so
 		// later toppings draw over earlier ones. For example, the 4th topping is child 3 with
@@ -398,31 +398,31 @@ public class SceneThree : MonoBehaviour
 
 		curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 		Vector3 curPosition = Camera.main.ScreenToWorldPoint (curScreenPoint + offset);
-		GameObject instant_1;
+		GameObject topping;
 		if (GameObject.Find ("ToppingCollect").transform.childCount >= 1)
 		{
-			instant_1=Instantiate(Salad_Objts[GameManager.Instance.saladObj-1])as GameObject;
-			instant_1.transform.parent=GameObject.Find ("ToppingCollect").transform;
-			instant_1.transform.position=new Vector3(curPosition.x,curPosition.y,0);
+			topping=Instantiate(Salad_Objts[GameManager.Instance.saladObj-1])as GameObject;
+			topping.transform.parent=GameObject.Find ("ToppingCollect").transform;
+			topping.transform.position=new Vector3(curPosition.x,curPosition.y,0);
 
 		
 		for (int i=0; i<GameObject.Find("ToppingCollect").transform.childCount; i++)
 		{
 
-		instant_1.transform.SetSiblingIndex(GameManager.Instance.topng_indexCount);
+		topping.transform.SetSiblingIndex(GameManager.Instance.topng_indexCount);
 		}
 
 		}
 		else
 		{
-			instant_1=Instantiate(Salad_Objts[GameManager.Instance.saladObj-1])as GameObject;
-			instant_1.transform.parent=GameObject.Find ("ToppingCollect").transform;
-			instant_1.transform.position=new Vector3(curPosition.x,curPosition.y,0);
-			instant_1.transform.SetSiblingIndex(GameManager.Instance.topng_indexCount);
+			topping=Instantiate(Salad_Objts[GameManager.Instance.saladObj-1])as GameObject;
+			topping.transform.parent=GameObject.Find ("ToppingCollect").transform;
+			topping.transform.position=new Vector3(curPosition.x,curPosition.y,0);
+			topping.transform.SetSiblingIndex(GameManager.Instance.topng_indexCount);
 
 
 		}
-		iTween.ScaleTo(instant_1,iTween.Hash("x",1f,"y",1f,"time",1f,"islocal",true,"easetype",iTween.EaseType.linear));
+		iTween.ScaleTo(topping,iTween.Hash("x",1f,"y",1f,"time",1f,"islocal",true,"easetype",iTween.EaseType.linear));
 
 		if(GameManager.Instance.topng_indexCount==1)
 		{
@@ -529,22 +529,22 @@ public class SceneThree : MonoBehaviour
 
 		curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 		Vector3 curPosition = Camera.main.ScreenToWorldPoint (curScreenPoint + offset);
-		GameObject instant_1;
+		GameObject topping;
 		if (GameObject.Find ("ToppingCollect").transform.childCount == 1)
 		{
-			instant_1=Instantiate(Sauce_Objts[GameManager.Instance.S_Objct-1])as GameObject;
-			instant_1.transform.parent=GameObject.Find ("ToppingCollect").transform;
-			instant_1.transform.position=new Vector3(curPosition.x,curPosition.y,0);
-			instant_1.transform.SetSiblingIndex(GameManager.Instance.topng_indexCount);
+			topping=Instantiate(Sauce_Objts[GameManager.Instance.S_Objct-1])as GameObject;
+			topping.transform.parent=GameObject.Find ("ToppingCollect").transform;
+			topping.transform.position=new Vector3(curPosition.x,curPosition.y,0);
+			topping.transform.SetSiblingIndex(GameManager.Instance.topng_indexCount);
 		}
 		else
 		{
-			instant_1=Instantiate(Sauce_Objts[GameManager.Instance.S_Objct-1])as GameObject;
-			instant_1.transform.parent=GameObject.Find ("ToppingCollect").transform;
-			instant_1.transform.position=new Vector3(curPosition.x,curPosition.y,0);
-			instant_1.transform.SetSiblingIndex(GameManager.Instance.topng_indexCount);
+			topping=Instantiate(Sauce_Objts[GameManager.Instance.S_Objct-1])as GameObject;
+			topping.transform.parent=GameObject.Find ("ToppingCollect").transform;
+			topping.transform.position=new Vector3(curPosition.x,curPosition.y,0);
+			topping.transform.SetSiblingIndex(GameManager.Instance.topng_indexCount);
 		}
-		iTween.ScaleTo(instant_1,iTween.Hash("x",1f,"y",1f,"time",1f,"islocal",true,"easetype",iTween.EaseType.linear));
+		iTween.ScaleTo(topping,iTween.Hash("x",1f,"y",1f,"time",1f,"islocal",true,"easetype",iTween.EaseType.linear));
 
 		if(GameManager.Instance.topng_indexCount==1)
 		{
